@@ -81,6 +81,18 @@ namespace Eureka
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         CutterSurfaceElements GetCutterSurfaceElements([MarshalAs(UnmanagedType.Interface)] ToolNode ToolNode, int CutterIndex);
+        
+        /// <summary>
+        /// While true, the simulation collects the cutting data of each tool, which the cutting
+        /// condition optimizer saves afterwards.
+        /// </summary>
+        bool EnableDataCollection
+        {
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+            set;
+        }
     }
 
     /// <summary>

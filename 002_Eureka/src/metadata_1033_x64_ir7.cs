@@ -112,6 +112,7 @@ namespace Eureka
         /// </summary>
         [DispId(5), MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)] [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern CutterSurfaceElements GetCutterSurfaceElements([MarshalAs(UnmanagedType.Interface)] ToolNode ToolNode, int CutterIndex);
+        public virtual extern bool EnableDataCollection { [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)] get; [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)] set; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("D9C8887E-CF43-4C40-9FA9-E3AAC4DF9877"), ClassInterface(ClassInterfaceType.None)]
