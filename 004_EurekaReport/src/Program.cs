@@ -285,8 +285,8 @@ namespace EurekaReport
         {
             TimeSpan duration = TimeSpan.FromSeconds(seconds);
             // Days are dropped because Hours is only the hours within one day. Milliseconds use
-            // D2, so 3725.25 s gives "01:02:05.250".
-            return string.Format("{0:D2}:{1:D2}:{2:D2}.{3:D2}", duration.Hours, duration.Minutes, duration.Seconds, duration.Milliseconds);
+            // D3, so 3725.25 s gives "01:02:05.250" and 0.06 s gives "00:00:00.060".
+            return string.Format("{0:D2}:{1:D2}:{2:D2}.{3:D3}", duration.Hours, duration.Minutes, duration.Seconds, duration.Milliseconds);
         }
     }
 }

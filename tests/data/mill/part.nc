@@ -1,0 +1,9 @@
+(face and contour)
+T1
+G0 X0 Y0 Z10
+G1 Z0
+G1 X100 F1000
+T2
+G1 Y50
+T9
+G0 Z50
