@@ -1,4 +1,6 @@
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 
 using EurekaReport;
@@ -71,6 +73,31 @@ namespace EurekaToolkit.Tests
                 form.ExportReport(At("window.pdf"));
                 Assert.Contains("Tool Code", Toolkit.PdfText(At("window.pdf")));
             }
+        }
+    
+        [Fact]
+        public void AnXmlThatDoesNotLoadEndsInAMessage()
+        {
+            File.WriteAllText(At("bad.xml"), "<REPORT>");
+            string shown = null;
+            Timer close = new Timer { Interval = 300 };
+            close.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    shown = form.GetType().Name;
+                    form.Close();
+                    return;
+                }
+            };
+            close.Start();
+
+            typeof(ReportsForm).Assembly.GetType("EurekaReport.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { new[] { "-xml=" + At("bad.xml"), "-rdl=" + rdl, "-pdfreport" } });
+            close.Dispose();
+
+            Assert.Equal("MessageBoxForm", shown);
+            Assert.Equal("<REPORT>", File.ReadAllText(At("bad.xml")));
         }
     }
 }
