@@ -10,7 +10,6 @@ using Eureka;
 namespace EurekaStandIn
 {
     [ProgId("Eureka.Application")]
-    [ComVisible(true)]
     public class EurekaApplication : Eureka.Application
     {
         StandInProject mProject;
