@@ -133,7 +133,7 @@ namespace EurekaStandIn
 
     class StandInParameters : Parameters
     {
-        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+        readonly Dictionary<string, object> Values = new Dictionary<string, object>();
 
         public void Add(string Name, object Value)
         {

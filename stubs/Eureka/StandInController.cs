@@ -14,7 +14,6 @@ namespace EurekaStandIn
 {
     class StandInController : Controller, IConnectionPointContainer
     {
-        readonly StandInProject mProject;
         internal readonly XmlElement Element;
         readonly StandInMachine mMachine;
         readonly StandInToolNode mToolNode = new StandInToolNode();
@@ -22,9 +21,8 @@ namespace EurekaStandIn
         readonly IEurekaControllerEvents_Event mEvents;
         internal readonly List<string> ReportFiles = new List<string>();
 
-        internal StandInController(StandInProject project, XmlElement element, StandInMachine machine)
+        internal StandInController(XmlElement element, StandInMachine machine)
         {
-            mProject = project;
             Element = element;
             mMachine = machine;
             mConnectionPoint = new StandInConnectionPoint(this);

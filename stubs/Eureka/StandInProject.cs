@@ -37,7 +37,7 @@ namespace EurekaStandIn
             foreach (XmlElement controller in Document.DocumentElement.SelectNodes("CONTROLLER"))
             {
                 StandInMachine machine = mMachines.Count > mControllers.Count ? mMachines[mControllers.Count] : mMachines.FirstOrDefault();
-                mControllers.Add(new StandInController(this, controller, machine));
+                mControllers.Add(new StandInController(controller, machine));
             }
             mOptimizer = new StandInCutCondOptimizer(this);
         }
