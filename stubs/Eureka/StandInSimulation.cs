@@ -73,6 +73,9 @@ namespace EurekaStandIn
         readonly StandInRecorder mRecorder;
         readonly double[] mTimes = new double[8];
         double mFeedDistance, mRapidDistance, mOtherCount;
+        double mX, mY, mZ;
+        double mFeed;
+        int mMotion = -1;
         string mTool = "";
         readonly XmlDocument mReport = new XmlDocument();
 
@@ -115,10 +118,6 @@ namespace EurekaStandIn
                 mProject.CuttingDataCollector.Collected = true;
             mController.ConnectionPoint.FireEnd();
         }
-
-        double mX, mY, mZ;
-        double mFeed;
-        int mMotion = -1;
 
         void Execute(string line, string file, int number)
         {
