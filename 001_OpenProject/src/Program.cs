@@ -244,14 +244,13 @@ namespace OpenProject
         Eureka.MachinedStockVsDesignModelComparison cmpMachining = mApp.MachinedStockVsDesignModelComparison;
 
         string value;
-        // Default tolerance when "cmptol" is missing or does not parse. TryParse uses the current
-        // culture, so a value such as "0.5" may fail under a locale that uses a comma decimal
-        // separator and silently keep 0.2.
+        // Default tolerance when "cmptol" is missing or does not parse. The value is read with the
+        // invariant culture, so "0.5" means the same under every locale.
         double cmpTol = 0.2;
         if (mOptions.TryGetValue("cmptol", out value))
         {
           double res;
-          if (Double.TryParse(value, out res))
+          if (Double.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out res))
           {
             cmpTol = res;
           }
@@ -541,9 +540,8 @@ namespace OpenProject
             {
               string ext = Path.GetExtension(resPath);
               encPath = resPath;
-              // The ".alc" path is made by replacing the extension text. Replace affects every
-              // occurrence of that text in the path, not just the trailing one.
-              encPath = encPath.Replace(ext, ".alc");
+              // The ".alc" path is the exported path with its extension changed.
+              encPath = Path.ChangeExtension(encPath, ".alc");
               // The authorisation file is copied next to the exported project before encryption
               // and deleted again afterwards, so it exists only during EncryptActiveProject.
               File.Copy(authFilepath, encPath, true);
@@ -706,9 +704,8 @@ namespace OpenProject
         string path_arg = "";
         foreach (string arg in args)
         {
-          // arg[0] throws on an empty argument. The outer catch then ends the run with only a
-          // printed message.
-          if (arg[0] == '-' || arg[0] == '/')
+          // An empty argument is not an option.
+          if (arg.Length > 0 && (arg[0] == '-' || arg[0] == '/'))
           {
             if (arg.Length > 1)
             {
@@ -928,8 +925,8 @@ namespace OpenProject
     /// <summary>
     /// Reads the CAM plug-in's XML setup, starts an application instance on the machine file, then
     /// adds stock, target and fixture shapes, work offsets, the tool database and the program, and
-    /// saves the project to OUTPUTPATH. Returns false on a missing file, missing project or
-    /// machine, or an exception.
+    /// saves the project to OUTPUTPATH. Returns false on a missing file, an instance that does not
+    /// open, a missing project or machine, or an exception.
     /// </summary>
     public static bool FusionImport(string xmlPath)
     {
@@ -1179,9 +1176,7 @@ namespace OpenProject
           if (mApp != null)
           {
             Eureka.Project eurProject = mApp.ActiveProject();
-            // Item(0) is called before the null check on the project, so a null project fails here
-            // with an exception instead of reaching the message below.
-            Eureka.Machine eurMachine = eurProject.Machines.Item(0);
+            Eureka.Machine eurMachine = eurProject?.Machines.Item(0);
             if (eurProject == null || eurMachine == null)
             {
               Console.WriteLine("EurekaProject and EurekaMachine are null");
@@ -1477,9 +1472,8 @@ namespace OpenProject
       }
       else
       {
-        // Returns true even when no instance could be opened; only the message reports the
-        // failure.
         Console.WriteLine("Failed opening the Eureka Instance");
+        return false;
       }
 
       return true;

@@ -34,7 +34,7 @@ namespace EurekaReport
                 {
                     // Options start with '-' or '/'. Text after the first '=' is the value, so a
                     // value may itself contain '='. An option without '=' gets "true".
-                    if ((s[0] == '-') || (s[0] == '/'))
+                    if ((s.Length > 0) && ((s[0] == '-') || (s[0] == '/')))
                     {
                         string opt = s.Substring(1);
 

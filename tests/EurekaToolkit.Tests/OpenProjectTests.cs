@@ -55,7 +55,7 @@ namespace EurekaToolkit.Tests
             Assert.DoesNotContain("two.epf", output);
             Assert.True(File.Exists(At("a/logs.txt")));
             Assert.Contains("Path not valid nothere", Run("nothere"));
-            Assert.Contains("Exception::OnLogMessage", Run(""));
+            Assert.Contains("Path not valid", Run(""));
             Assert.Contains("Path not valid", Run());
         }
 
@@ -75,8 +75,19 @@ namespace EurekaToolkit.Tests
         [Fact]
         public void WritesTheRequestedOutputs()
         {
-            string output = Run("mill.epf", "-wpimg", "-cmpdesign", "-cmpstock", "-cmptol=0.5", "-rpthtml", "-rptexcel",
-                "-evdf", "/evpf", "-saveopt=opt", "-svstk=1");
+            // Under a locale with a decimal comma "0.5" is still half a unit, not five.
+            string locale = Environment.GetEnvironmentVariable("LC_ALL");
+            Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
+            string output;
+            try
+            {
+                output = Run("mill.epf", "-wpimg", "-cmpdesign", "-cmpstock", "-cmptol=0.5", "-rpthtml", "-rptexcel",
+                    "-evdf", "/evpf", "-saveopt=opt", "-svstk=1");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LC_ALL", locale);
+            }
 
             foreach (string view in new[] { "xy", "zx", "xz", "x_yneg", "yz", "y_zneg" })
                 Assert.True(File.Exists(At("snapshot_" + view + ".png")), view);
