@@ -74,7 +74,7 @@ namespace EurekaToolkit.Tests
                 Assert.Contains("Tool Code", Toolkit.PdfText(At("window.pdf")));
             }
         }
-    
+
         [Fact]
         public void AnXmlThatDoesNotLoadEndsInAMessage()
         {
