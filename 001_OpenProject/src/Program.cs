@@ -206,7 +206,7 @@ namespace OpenProject
     /// output, stock STL files, and finally the log file. Only the first controller and its
     /// workpiece index 1 are inspected.
     /// </summary>
-    static void AnalyzeResults(bool saveWpPng, bool compareStock, bool compareFin,
+    static void AnalyzeResults(bool saveWpPng, bool compareStock, bool compareDesign,
       bool saveReportHtml, bool saveReportExcel, bool saveEvdf, bool saveEvpf,
       string saveOpt, int save_stk_stl)
     {
@@ -238,7 +238,7 @@ namespace OpenProject
 
       // Non-short-circuit OR of two booleans. It gives the same result as || because both operands
       // are plain values.
-      if (compareFin | compareStock)
+      if (compareDesign | compareStock)
       {
         Console.WriteLine("Comparing stock and design model..");
         Eureka.MachinedStockVsDesignModelComparison cmpMachining = mApp.MachinedStockVsDesignModelComparison;
@@ -303,21 +303,21 @@ namespace OpenProject
 
         // Both comparisons need both shapes. A missing one only logs a message and skips that
         // comparison.
-        if (runCmpComparison & compareFin)
+        if (runCmpComparison & compareDesign)
         {
           if (cmpMachining.CompareColoringDesignModel(cadModel, stock))
           {
             Console.WriteLine("Comparing with design method..");
-            string pathFilepathExc = projdir + "exceeding_on_designmodel.stl";
-            string pathFilepathGag = projdir + "gauges_on_designmodel.stl";
+            string exceedingFilepath = projdir + "exceeding_on_designmodel.stl";
+            string gaugesFilepath = projdir + "gauges_on_designmodel.stl";
             // Excess is the band from +(tol + margin) up to +maxDist. Gauges are the mirrored
             // negative band, for example -100 to -0.201 with the defaults. Nothing is exported
             // when CheckLevels reports zero in a band.
             if (cmpMachining.CheckLevels(cmpTol + tolDist, maxDist) != 0)
             {
-              if (cmpMachining.ExportLevels(cmpTol + tolDist, maxDist, pathFilepathExc))
+              if (cmpMachining.ExportLevels(cmpTol + tolDist, maxDist, exceedingFilepath))
               {
-                Console.WriteLine("Exceeding saved onto file " + pathFilepathExc);
+                Console.WriteLine("Exceeding saved onto file " + exceedingFilepath);
               }
             }
             else
@@ -327,9 +327,9 @@ namespace OpenProject
 
             if (cmpMachining.CheckLevels(-maxDist, -(cmpTol + tolDist)) != 0)
             {
-              if (cmpMachining.ExportLevels(-maxDist, -(cmpTol + tolDist), pathFilepathGag))
+              if (cmpMachining.ExportLevels(-maxDist, -(cmpTol + tolDist), gaugesFilepath))
               {
-                Console.WriteLine("Gauges saved onto file " + pathFilepathGag);
+                Console.WriteLine("Gauges saved onto file " + gaugesFilepath);
               }
             }
             else
@@ -348,17 +348,17 @@ namespace OpenProject
           Console.WriteLine("Comparing with stock method..");
           if (cmpMachining.CompareColoringStock(cadModel, stock))
           {
-            string pathFilepathExc = projdir + "exceeding_onstock.stl";
-            string pathFilepathGag = projdir + "gauges_onstock.stl";
+            string exceedingFilepath = projdir + "exceeding_onstock.stl";
+            string gaugesFilepath = projdir + "gauges_onstock.stl";
             if (cmpMachining.CheckLevels(cmpTol + tolDist, maxDist) != 0)
             {
-              if (cmpMachining.ExportLevels(cmpTol + tolDist, maxDist, pathFilepathExc))
+              if (cmpMachining.ExportLevels(cmpTol + tolDist, maxDist, exceedingFilepath))
               {
-                Console.WriteLine("Exceeding saved onto file " + pathFilepathExc);
+                Console.WriteLine("Exceeding saved onto file " + exceedingFilepath);
               }
               else
               {
-                Console.WriteLine("Error saving file " + pathFilepathExc);
+                Console.WriteLine("Error saving file " + exceedingFilepath);
               }
             }
             else
@@ -368,13 +368,13 @@ namespace OpenProject
 
             if (cmpMachining.CheckLevels(-maxDist, -(cmpTol + tolDist)) != 0)
             {
-              if (cmpMachining.ExportLevels(-maxDist, -(cmpTol + tolDist), pathFilepathGag))
+              if (cmpMachining.ExportLevels(-maxDist, -(cmpTol + tolDist), gaugesFilepath))
               {
-                Console.WriteLine("Gauges saved onto file " + pathFilepathGag);
+                Console.WriteLine("Gauges saved onto file " + gaugesFilepath);
               }
               else
               {
-                Console.WriteLine("Error saving file " + pathFilepathGag);
+                Console.WriteLine("Error saving file " + gaugesFilepath);
               }
             }
             else
@@ -522,16 +522,16 @@ namespace OpenProject
 
       if (doEncryption)
       {
-        Eureka.Parameters modelback_export = mApp.CreateParameters();
+        Eureka.Parameters exportParameters = mApp.CreateParameters();
         // The first export always uses type 1, and that copy is reopened for encryption. The later
         // zip step applies only when export_type is "0".
-        modelback_export.Add("EXPORT_TYPE", (long)1);
-        resPath = mApp.WorkCellManager.ExportCurrentWorkCell(destpath, modelback_export);
+        exportParameters.Add("EXPORT_TYPE", (long)1);
+        resPath = mApp.WorkCellManager.ExportCurrentWorkCell(destpath, exportParameters);
 
         if (mApp.OpenProject(resPath, false, true) != null)
         {
-          Eureka.Parameters encrypt_try = mApp.CreateParameters();
-          encrypt_try.Add("EXPORT_TYPE", (long)0);
+          Eureka.Parameters encryptParameters = mApp.CreateParameters();
+          encryptParameters.Add("EXPORT_TYPE", (long)0);
 
           string encPath = "";
           if (mOptions.TryGetValue("authfile", out authFilepath))
@@ -554,15 +554,15 @@ namespace OpenProject
 
           if (mOptions.TryGetValue("clientkey", out clientKey))
           {
-            encrypt_try.Add("CLIENT_KEY", clientKey);
+            encryptParameters.Add("CLIENT_KEY", clientKey);
           }
           if (mOptions.TryGetValue("dealerkey", out dealerKey))
           {
-            encrypt_try.Add("DEALER_KEY", dealerKey);
+            encryptParameters.Add("DEALER_KEY", dealerKey);
           }
           if (mOptions.TryGetValue("password", out password))
           {
-            encrypt_try.Add("PASSWORD", password);
+            encryptParameters.Add("PASSWORD", password);
           }
 
           if (mOptions.TryGetValue("encmacro", out encMacro))
@@ -575,7 +575,7 @@ namespace OpenProject
             {
               lencmacro = 0;
             }
-            encrypt_try.Add("ENCRYPT_MACRO", lencmacro);
+            encryptParameters.Add("ENCRYPT_MACRO", lencmacro);
           }
 
           if (mOptions.TryGetValue("encshapes", out encShapes))
@@ -586,7 +586,7 @@ namespace OpenProject
             {
               lencshapes = 0;
             }
-            encrypt_try.Add("ENCRYPT_SHAPES", lencshapes);
+            encryptParameters.Add("ENCRYPT_SHAPES", lencshapes);
           }
 
           if (mOptions.TryGetValue("encproject", out encProject))
@@ -599,10 +599,10 @@ namespace OpenProject
                 lencproject = 0;
               }
 
-              encrypt_try.Add("ENCRYPT_PROJECT", lencproject);
+              encryptParameters.Add("ENCRYPT_PROJECT", lencproject);
           }
 
-          mApp.Encrypter.EncryptActiveProject(encrypt_try);
+          mApp.Encrypter.EncryptActiveProject(encryptParameters);
 
           // Relies on authFilepath having been reset by the second TryGetValue. It is non-empty
           // only when the option was given.
@@ -621,7 +621,7 @@ namespace OpenProject
           if (export_type == "0")
           {
             Console.WriteLine("Zip " + resPath + " in " + destpath);
-            resPath = mApp.WorkCellManager.ExportWorkCell(resPath, destpath, encrypt_try);
+            resPath = mApp.WorkCellManager.ExportWorkCell(resPath, destpath, encryptParameters);
             // The application is quit before the working folder and the intermediate ".ewc" are
             // removed. The pause gives the process time to release its file handles, and an
             // IOException here is only printed.
@@ -643,18 +643,18 @@ namespace OpenProject
       }
       else
       {
-        Eureka.Parameters modelback_export = mApp.CreateParameters();
+        Eureka.Parameters exportParameters = mApp.CreateParameters();
         // Any export_type other than "0" or "1", including none at all, adds no EXPORT_TYPE
         // parameter and leaves the choice to the exporter's default.
         if (export_type == "0")
         {
-          modelback_export.Add("EXPORT_TYPE", (long)0);
+          exportParameters.Add("EXPORT_TYPE", (long)0);
         }
         else if (export_type == "1")
         {
-          modelback_export.Add("EXPORT_TYPE", (long)1);
+          exportParameters.Add("EXPORT_TYPE", (long)1);
         }
-        resPath = mApp.WorkCellManager.ExportCurrentWorkCell(destpath, modelback_export);
+        resPath = mApp.WorkCellManager.ExportCurrentWorkCell(destpath, exportParameters);
       }
 
       if (resPath != "")
@@ -953,8 +953,8 @@ namespace OpenProject
       double[] fixtureOri = new double[3];
       double[] targetPos = new double[3];
       double[] targetOri = new double[3];
-      int meshFilter = 1;
-      int occIndex = 1;
+      int workpieceIndex = 1;
+      int fixtureIndex = 1;
 
       Dictionary<int, double[]> workOffset = new Dictionary<int, double[]>();
 
@@ -1056,7 +1056,7 @@ namespace OpenProject
         // IDX selects the workpiece index. If it is unparsable it becomes 0; an index above the
         // machine's count is reset to 1 later, but 0 is not.
         Int32.TryParse(node.Attributes["IDX"].Value, NumberStyles.Number, CultureInfo.InvariantCulture, out idx);
-        meshFilter = idx;
+        workpieceIndex = idx;
       }
 
       node = xmlDoc.DocumentElement.SelectSingleNode("FIXTUREPATH");
@@ -1085,7 +1085,7 @@ namespace OpenProject
         // read index
         int idx;
         Int32.TryParse(node.Attributes["IDX"].Value, NumberStyles.Number, CultureInfo.InvariantCulture, out idx);
-        occIndex = idx;
+        fixtureIndex = idx;
       }
 
       node = xmlDoc.DocumentElement.SelectSingleNode("TARGETPATH");
@@ -1186,12 +1186,12 @@ namespace OpenProject
             // WorkPiece Import
             if (eurMachine.GetWorkPieceCount() > 0)
             {
-              if (meshFilter > eurMachine.GetWorkPieceCount())
+              if (workpieceIndex > eurMachine.GetWorkPieceCount())
               {
-                meshFilter = 1;
+                workpieceIndex = 1;
               }
 
-              Eureka.TreeNode workpiecenode = eurMachine.GetWorkpieceByIndex(meshFilter);
+              Eureka.TreeNode workpiecenode = eurMachine.GetWorkpieceByIndex(workpieceIndex);
               if (workpiecenode == null)
               {
                 Console.WriteLine("Workpiece node not found");
@@ -1325,12 +1325,12 @@ namespace OpenProject
             // Fixture Import
             if (eurMachine.GetFixtureCount() > 0)
             {
-              if (occIndex > eurMachine.GetFixtureCount())
+              if (fixtureIndex > eurMachine.GetFixtureCount())
               {
-                occIndex = 1;
+                fixtureIndex = 1;
               }
 
-              Eureka.TreeNode fixturenode = eurMachine.GetFixtureByIndex(occIndex);
+              Eureka.TreeNode fixturenode = eurMachine.GetFixtureByIndex(fixtureIndex);
               if (fixturenode == null)
               {
                 Console.WriteLine("Fixture node not found");
