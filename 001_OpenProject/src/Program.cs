@@ -67,7 +67,7 @@ namespace OpenProject
         project.SetErrorConfig(ch, 0);
       }
 
-      Eureka.IEurekaSimulationDisp sim = (Eureka.IEurekaSimulationDisp)mApp.Simulation;
+      Eureka.IEurekaSimulationDisp sim = mApp.Simulation;
 
       mApp.Options.OptionalStop = false;
       mApp.Options.EndSimulationMessage = false;
@@ -440,8 +440,7 @@ namespace OpenProject
             if (shp.IsStock())
             {
               string name = shp.Name + "_" + idx.ToString() + ".stl";
-              bool rslt = shp.Save(projdir + name, "");
-              if (rslt)
+              if (shp.Save(projdir + name, ""))
               {
                 Console.WriteLine("Stock shape " + name + " saved");
               }
@@ -538,10 +537,8 @@ namespace OpenProject
           {
             try
             {
-              string ext = Path.GetExtension(resPath);
-              encPath = resPath;
               // The ".alc" path is the exported path with its extension changed.
-              encPath = Path.ChangeExtension(encPath, ".alc");
+              encPath = Path.ChangeExtension(resPath, ".alc");
               // The authorisation file is copied next to the exported project before encryption
               // and deleted again afterwards, so it exists only during EncryptActiveProject.
               File.Copy(authFilepath, encPath, true);

@@ -37,9 +37,8 @@ namespace Eureka {
                     (byte) 0x41, (byte) 0xb3, (byte) 0xd1, (byte) 0x6f, (byte) 0xa7, 
                     (byte) 0x0f, (byte) 0xc2, (byte) 0xa4, (byte) 0xce });
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref guid, out pCP);
-            // The out parameter is already typed as IConnectionPoint, so this cast does not change
-            // the reference. From here on, every add calls Advise on this same connection point.
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint )pCP;
+            // From here on, every add calls Advise on this same connection point.
+            m_ConnectionPoint = pCP;
             // A fresh list goes with the fresh connection point. Cookies from an earlier
             // connection point have no meaning for this one, and the earlier list was set to null
             // when that connection point was released.
