@@ -933,7 +933,7 @@ namespace OpenProject
         return false;
       }
 
-      int unitOfMeasure = 0; // 0 - MM, 1 - INCH
+      int unitOfMeasure = (int)Eureka.EUREKACONST.eUNITS_MM;
       string machinePath = string.Empty;
       string outputPath = string.Empty;
       string stockPath = string.Empty;
@@ -969,11 +969,11 @@ namespace OpenProject
       {
         if (nodeUof.InnerText == "MM")
         {
-          unitOfMeasure = 0;
+          unitOfMeasure = (int)Eureka.EUREKACONST.eUNITS_MM;
         }
         else
         {
-          unitOfMeasure = 1;
+          unitOfMeasure = (int)Eureka.EUREKACONST.eUNITS_INCHES;
         }
       }
 
@@ -1229,7 +1229,7 @@ namespace OpenProject
 
                     // Only the translation is scaled by 25.4, for example 2 in becomes 50.8 mm.
                     // Angles stay unchanged.
-                    if (unitOfMeasure == 1) // converte da inch a mm
+                    if (unitOfMeasure == (int)Eureka.EUREKACONST.eUNITS_INCHES) // converte da inch a mm
                     {
                       x = 25.4 * x;
                       y = 25.4 * y;
@@ -1290,7 +1290,7 @@ namespace OpenProject
                     ry = T.oriZyx[1];
                     rx = T.oriZyx[2];
 
-                    if (unitOfMeasure == 1) // converte da inch a mm
+                    if (unitOfMeasure == (int)Eureka.EUREKACONST.eUNITS_INCHES) // converte da inch a mm
                     {
                       x = 25.4 * x;
                       y = 25.4 * y;
@@ -1361,7 +1361,7 @@ namespace OpenProject
                     ry = T.oriZyx[1];
                     rx = T.oriZyx[2];
 
-                    if (unitOfMeasure == 1) // converte da inch a mm
+                    if (unitOfMeasure == (int)Eureka.EUREKACONST.eUNITS_INCHES) // converte da inch a mm
                     {
                       x = 25.4 * x;
                       y = 25.4 * y;
@@ -1414,7 +1414,7 @@ namespace OpenProject
                   y = T.y;
                   z = T.z;
 
-                  if (unitOfMeasure == 1) // converte da inch a mm
+                  if (unitOfMeasure == (int)Eureka.EUREKACONST.eUNITS_INCHES) // converte da inch a mm
                   {
                     x = 25.4 * x;
                     y = 25.4 * y;
