@@ -97,13 +97,13 @@ namespace EurekaReport
                     doc.XmlResolver = null;
                     doc.Load(xmlFile);
 
-                    XmlNodeList chanx = doc.GetElementsByTagName("CHANNEL_NAME");
+                    XmlNodeList channelNames = doc.GetElementsByTagName("CHANNEL_NAME");
 
                     // The channel name is taken only when exactly one CHANNEL_NAME exists;
                     // otherwise it stays empty.
-                    if (chanx.Count == 1)
+                    if (channelNames.Count == 1)
                     {
-                        channelName = chanx.Item(0).InnerText;
+                        channelName = channelNames.Item(0).InnerText;
                     }
 
                     XmlNodeList loadTools = doc.GetElementsByTagName("LOADTOOL");
@@ -111,141 +111,140 @@ namespace EurekaReport
                     // only when that branch runs.
                     XmlNode mtimeNode = doc.GetElementsByTagName("MACHINING_TIME").Item(0);
 
-                    double prevFeedTime = 0.0;
-                    double prevRapidTime = 0.0;
-                    double prevToolTime = 0.0;
-                    double prevDwellTime = 0.0;
-                    double prevSpindleTime = 0.0;
-                    double prevCoolntTime = 0.0;
-                    double prevOthersTime = 0.0;
-                    double prevToTalTime = 0.0;
+                    double feedTimeEnd = 0.0;
+                    double rapidTimeEnd = 0.0;
+                    double toolTimeEnd = 0.0;
+                    double dwellTimeEnd = 0.0;
+                    double spindleTimeEnd = 0.0;
+                    double coolntTimeEnd = 0.0;
+                    double othersTimeEnd = 0.0;
+                    double totalTimeEnd = 0.0;
 
-                    double prevFeedCount = 0.0;
-                    double prevRapidCount = 0.0;
+                    double feedCountEnd = 0.0;
+                    double rapidCountEnd = 0.0;
 
                     for (int i = 0; i < loadTools.Count; i++)
                     {
-                        XmlNode res = loadTools.Item(i);
+                        XmlNode loadTool = loadTools.Item(i);
 
-                        XmlNode res1 = res.FirstChild;
-                        XmlNode res2 = res.LastChild;
+                        XmlNode startTimes = loadTool.FirstChild;
+                        XmlNode startCounts = loadTool.LastChild;
 
                         // FirstChild holds eight cumulative times in seconds, in a fixed order:
                         // feed, rapid, tool, dwell, spindle, coolant, others and total. LastChild
                         // holds feed count, rapid count and other counts. Invariant parsing
                         // expects '.' as the decimal separator whatever the machine locale.
-                        double feedTimeStart = Double.Parse(res1.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
-                        double rapidTimeStart = Double.Parse(res1.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
-                        double toolTimeStart = Double.Parse(res1.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
-                        double dwellTimeStart = Double.Parse(res1.ChildNodes[3].InnerText, NumberFormatInfo.InvariantInfo);
-                        double spindleTimeStart = Double.Parse(res1.ChildNodes[4].InnerText, NumberFormatInfo.InvariantInfo);
-                        double coolntTimeStart = Double.Parse(res1.ChildNodes[5].InnerText, NumberFormatInfo.InvariantInfo);
-                        double othersTimeStart = Double.Parse(res1.ChildNodes[6].InnerText, NumberFormatInfo.InvariantInfo);
-                        double totalTimeStart = Double.Parse(res1.ChildNodes[7].InnerText, NumberFormatInfo.InvariantInfo);
+                        double feedTimeStart = Double.Parse(startTimes.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
+                        double rapidTimeStart = Double.Parse(startTimes.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
+                        double toolTimeStart = Double.Parse(startTimes.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
+                        double dwellTimeStart = Double.Parse(startTimes.ChildNodes[3].InnerText, NumberFormatInfo.InvariantInfo);
+                        double spindleTimeStart = Double.Parse(startTimes.ChildNodes[4].InnerText, NumberFormatInfo.InvariantInfo);
+                        double coolntTimeStart = Double.Parse(startTimes.ChildNodes[5].InnerText, NumberFormatInfo.InvariantInfo);
+                        double othersTimeStart = Double.Parse(startTimes.ChildNodes[6].InnerText, NumberFormatInfo.InvariantInfo);
+                        double totalTimeStart = Double.Parse(startTimes.ChildNodes[7].InnerText, NumberFormatInfo.InvariantInfo);
 
-                        double feedTimeCount = Double.Parse(res2.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
-                        double rapidTimeCount = Double.Parse(res2.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
-                        double otherCounts = Double.Parse(res2.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
+                        double feedCountStart = Double.Parse(startCounts.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
+                        double rapidCountStart = Double.Parse(startCounts.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
+                        double otherCountsStart = Double.Parse(startCounts.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
 
                         // Each LOADTOOL's end values are the next LOADTOOL's start values, so each
                         // tool's share is the difference between the two. For the last tool the
                         // MACHINING_TIME totals serve as the end.
                         if (i != (loadTools.Count - 1))
                         {
-                            XmlNode res3 = loadTools.Item(i + 1);
-                            XmlNode resA = res3.FirstChild;
-                            XmlNode resB = res3.LastChild;
+                            XmlNode nextLoadTool = loadTools.Item(i + 1);
+                            XmlNode endTimes = nextLoadTool.FirstChild;
+                            XmlNode endCounts = nextLoadTool.LastChild;
 
-                            // Despite the "prev" names, these hold the end values for tool i,
-                            // taken from tool i + 1.
-                            prevFeedTime = Double.Parse(resA.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevRapidTime = Double.Parse(resA.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevToolTime = Double.Parse(resA.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevDwellTime = Double.Parse(resA.ChildNodes[3].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevSpindleTime = Double.Parse(resA.ChildNodes[4].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevCoolntTime = Double.Parse(resA.ChildNodes[5].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevOthersTime = Double.Parse(resA.ChildNodes[6].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevToTalTime = Double.Parse(resA.ChildNodes[7].InnerText, NumberFormatInfo.InvariantInfo);
+                            // The end values for tool i are taken from tool i + 1.
+                            feedTimeEnd = Double.Parse(endTimes.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
+                            rapidTimeEnd = Double.Parse(endTimes.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
+                            toolTimeEnd = Double.Parse(endTimes.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
+                            dwellTimeEnd = Double.Parse(endTimes.ChildNodes[3].InnerText, NumberFormatInfo.InvariantInfo);
+                            spindleTimeEnd = Double.Parse(endTimes.ChildNodes[4].InnerText, NumberFormatInfo.InvariantInfo);
+                            coolntTimeEnd = Double.Parse(endTimes.ChildNodes[5].InnerText, NumberFormatInfo.InvariantInfo);
+                            othersTimeEnd = Double.Parse(endTimes.ChildNodes[6].InnerText, NumberFormatInfo.InvariantInfo);
+                            totalTimeEnd = Double.Parse(endTimes.ChildNodes[7].InnerText, NumberFormatInfo.InvariantInfo);
 
-                            prevFeedCount = Double.Parse(resB.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevRapidCount = Double.Parse(resB.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
-                            double prevOtherCounts = Double.Parse(resB.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
+                            feedCountEnd = Double.Parse(endCounts.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
+                            rapidCountEnd = Double.Parse(endCounts.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
+                            double otherCountsEnd = Double.Parse(endCounts.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
 
                         }
                         else
                         {
-                            XmlNode res3 = mtimeNode.FirstChild;
-                            XmlNode resB = mtimeNode.LastChild;
+                            XmlNode endTimes = mtimeNode.FirstChild;
+                            XmlNode endCounts = mtimeNode.LastChild;
 
-                            prevFeedTime = Double.Parse(res3.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevRapidTime = Double.Parse(res3.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevToolTime = Double.Parse(res3.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevDwellTime = Double.Parse(res3.ChildNodes[3].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevSpindleTime = Double.Parse(res3.ChildNodes[4].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevCoolntTime = Double.Parse(res3.ChildNodes[5].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevOthersTime = Double.Parse(res3.ChildNodes[6].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevToTalTime = Double.Parse(res3.ChildNodes[7].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevFeedCount = Double.Parse(resB.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
-                            prevRapidCount = Double.Parse(resB.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
-                            double prevOtherCounts = Double.Parse(resB.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
+                            feedTimeEnd = Double.Parse(endTimes.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
+                            rapidTimeEnd = Double.Parse(endTimes.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
+                            toolTimeEnd = Double.Parse(endTimes.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
+                            dwellTimeEnd = Double.Parse(endTimes.ChildNodes[3].InnerText, NumberFormatInfo.InvariantInfo);
+                            spindleTimeEnd = Double.Parse(endTimes.ChildNodes[4].InnerText, NumberFormatInfo.InvariantInfo);
+                            coolntTimeEnd = Double.Parse(endTimes.ChildNodes[5].InnerText, NumberFormatInfo.InvariantInfo);
+                            othersTimeEnd = Double.Parse(endTimes.ChildNodes[6].InnerText, NumberFormatInfo.InvariantInfo);
+                            totalTimeEnd = Double.Parse(endTimes.ChildNodes[7].InnerText, NumberFormatInfo.InvariantInfo);
+                            feedCountEnd = Double.Parse(endCounts.ChildNodes[0].InnerText, NumberFormatInfo.InvariantInfo);
+                            rapidCountEnd = Double.Parse(endCounts.ChildNodes[1].InnerText, NumberFormatInfo.InvariantInfo);
+                            double otherCountsEnd = Double.Parse(endCounts.ChildNodes[2].InnerText, NumberFormatInfo.InvariantInfo);
                         }
 
                         XmlAttribute attr1 = doc.CreateAttribute("TFEED");
-                        attr1.Value = ConvertSecondsToMinutes(prevFeedTime - feedTimeStart);
+                        attr1.Value = ConvertSecondsToMinutes(feedTimeEnd - feedTimeStart);
                         // XmlAttributeCollection.Append replaces an attribute with the same name,
                         // so running again over an already processed file overwrites these values
                         // instead of duplicating them.
                         loadTools.Item(i).Attributes.Append(attr1);
 
                         XmlAttribute attr2 = doc.CreateAttribute("TRAPID");
-                        attr2.Value = ConvertSecondsToMinutes(prevRapidTime - rapidTimeStart);
+                        attr2.Value = ConvertSecondsToMinutes(rapidTimeEnd - rapidTimeStart);
                         loadTools.Item(i).Attributes.Append(attr2);
 
                         XmlAttribute attr3 = doc.CreateAttribute("TTOOL");
-                        attr3.Value = ConvertSecondsToMinutes(prevToolTime - toolTimeStart);
+                        attr3.Value = ConvertSecondsToMinutes(toolTimeEnd - toolTimeStart);
                         loadTools.Item(i).Attributes.Append(attr3);
 
                         XmlAttribute attr4 = doc.CreateAttribute("TDWELL");
-                        attr4.Value = ConvertSecondsToMinutes(prevDwellTime - dwellTimeStart);
+                        attr4.Value = ConvertSecondsToMinutes(dwellTimeEnd - dwellTimeStart);
                         loadTools.Item(i).Attributes.Append(attr4);
 
                         XmlAttribute attr5 = doc.CreateAttribute("TSPINDLE");
-                        attr5.Value = ConvertSecondsToMinutes(prevSpindleTime - spindleTimeStart);
+                        attr5.Value = ConvertSecondsToMinutes(spindleTimeEnd - spindleTimeStart);
                         loadTools.Item(i).Attributes.Append(attr5);
 
                         XmlAttribute attr6 = doc.CreateAttribute("TCOOLNT");
-                        attr6.Value = ConvertSecondsToMinutes(prevCoolntTime - coolntTimeStart);
+                        attr6.Value = ConvertSecondsToMinutes(coolntTimeEnd - coolntTimeStart);
                         loadTools.Item(i).Attributes.Append(attr6);
 
                         XmlAttribute attr7 = doc.CreateAttribute("TOTHERS");
-                        attr7.Value = ConvertSecondsToMinutes(prevOthersTime - othersTimeStart);
+                        attr7.Value = ConvertSecondsToMinutes(othersTimeEnd - othersTimeStart);
                         loadTools.Item(i).Attributes.Append(attr7);
 
                         XmlAttribute attr8 = doc.CreateAttribute("TTOTAL");
-                        attr8.Value = ConvertSecondsToMinutes(prevToTalTime - totalTimeStart);
+                        attr8.Value = ConvertSecondsToMinutes(totalTimeEnd - totalTimeStart);
                         loadTools.Item(i).Attributes.Append(attr8);
 
                         XmlAttribute attr9 = doc.CreateAttribute("PFEED");
                         // Distances are written with three decimals using the current culture's
                         // format.
-                        attr9.Value = (prevFeedCount - feedTimeCount).ToString("F3");
+                        attr9.Value = (feedCountEnd - feedCountStart).ToString("F3");
                         loadTools.Item(i).Attributes.Append(attr9);
 
                         XmlAttribute attr10 = doc.CreateAttribute("PRAPID");
-                        attr10.Value = (prevRapidCount - rapidTimeCount).ToString("F3");
+                        attr10.Value = (rapidCountEnd - rapidCountStart).ToString("F3");
                         loadTools.Item(i).Attributes.Append(attr10);
 
                         XmlAttribute attr11 = doc.CreateAttribute("PRATE");
                         // This is the same feed-time span as TFEED, held as a TimeSpan so minutes
                         // can be read directly.
-                        TimeSpan duration = TimeSpan.FromSeconds(prevFeedTime - feedTimeStart);
+                        TimeSpan duration = TimeSpan.FromSeconds(feedTimeEnd - feedTimeStart);
 
                         // Rate is feed distance per minute of feed time, for example 120 over 90 s
                         // (1.5 min) gives "80.000". If either value is zero or negative, the rate
                         // is "0" rather than a division by zero.
-                        if ((prevFeedCount - feedTimeCount) > 0 & duration.TotalMinutes > 0)
+                        if ((feedCountEnd - feedCountStart) > 0 & duration.TotalMinutes > 0)
                         {
-                            attr11.Value = ((prevFeedCount - feedTimeCount) / duration.TotalMinutes).ToString("F3");
+                            attr11.Value = ((feedCountEnd - feedCountStart) / duration.TotalMinutes).ToString("F3");
                         }
                         else
                         {
