@@ -5,8 +5,8 @@ namespace Eureka
 
     /// <summary>
     /// The dispinterfaces and coclass interfaces that the coclasses of eurekaTLBx64.cs and
-    /// metadata_1033_x64_ir7.cs implement. Their type library identities are not at hand, so they
-    /// carry no Guid, and they declare only the members that a caller uses.
+    /// eurekaTLBx64.ClassesAndConstants.cs implement. Their type library identities are not at
+    /// hand, so they carry no Guid, and they declare only the members that a caller uses.
     /// </summary>
     public interface IEurekaBreakpointsDisp
     {
