@@ -15,7 +15,7 @@ namespace EurekaToolkit.Tests
     public class EurekaReportTests
     {
         readonly string dir = Toolkit.CopyData("report");
-        readonly string rdl = Path.Combine(Toolkit.Root, "004_EurekaReport", "Reports", "EurekaReport.rdl");
+        readonly string rdl = Path.Combine(Toolkit.Root, "EurekaReport", "Reports", "EurekaReport.rdl");
 
         string At(string file)
         {
